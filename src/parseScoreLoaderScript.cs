@@ -217,7 +217,7 @@ public class parseScoreLoaderScript : MonoBehaviour
 	/// </summary>
 	public void createSlider()//____________ Here we pass the data to the slider and create the data _________ Here we are writing the #Name and #Score for the Leader Board __________
 	{
-		CancelInvoke("showLoadFrnds");
+		CancelInvoke("enableLoadingFrndsTxt");
 
         SliderControlHorizontal.mee.hideFrndsLoadingTxt();
 

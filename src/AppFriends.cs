@@ -1,0 +1,8 @@
+/// <summary>
+/// A friend, or the player, with the level they have reached.
+/// </summary>
+public class AppFriends
+{
+    public int CurrentLevel;
+    public string FBUserID;
+}

@@ -1,0 +1,4 @@
+public class WinningConditions
+{
+    public static bool Maxlevelplayed;
+}

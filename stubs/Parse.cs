@@ -1,0 +1,43 @@
+// Replacement for the Parse SDK, which no registry serves: the backend's user table, in memory, and
+// queries that filter, sort and cut it.
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Parse;
+
+public class ParseObject
+{
+    private readonly Dictionary<string, object> fields = new Dictionary<string, object>();
+
+    public object this[string key] { set => fields[key] = value; }
+    public bool ContainsKey(string key) => fields.ContainsKey(key);
+    public T Get<T>(string key) => (T)fields[key];
+}
+
+public class ParseUser : ParseObject
+{
+    // The backend's user table.
+    public static readonly List<ParseUser> Table = new List<ParseUser>();
+
+    public static ParseQuery<ParseUser> Query => new ParseQuery<ParseUser>(Table);
+}
+
+public class ParseQuery<T> where T : ParseObject
+{
+    private readonly IEnumerable<T> rows;
+
+    internal ParseQuery(IEnumerable<T> rows) => this.rows = rows;
+
+    public ParseQuery<T> WhereContainedIn<TIn>(string key, IEnumerable<TIn> values) =>
+        new ParseQuery<T>(rows.Where(r => r.ContainsKey(key) && values.Contains(r.Get<TIn>(key))));
+
+    public ParseQuery<T> WhereExists(string key) => new ParseQuery<T>(rows.Where(r => r.ContainsKey(key)));
+
+    public ParseQuery<T> OrderByDescending(string key) => new ParseQuery<T>(rows.OrderByDescending(r => r.Get<object>(key)));
+
+    public ParseQuery<T> Limit(int count) => new ParseQuery<T>(rows.Take(count));
+
+    // The backend answers later, off the caller's thread.
+    public Task<IEnumerable<T>> FindAsync() => Task.Run(() => (IEnumerable<T>)rows.ToList());
+}
