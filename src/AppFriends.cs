@@ -1,6 +1,4 @@
-/// <summary>
-/// A friend, or the player, with the level they have reached.
-/// </summary>
+// A friend, or the player, with the level they have reached.
 public class AppFriends
 {
     public int CurrentLevel;

@@ -7,7 +7,6 @@ public class FBMainMenu : MonoBehaviour
 
     public static bool IsFBPopupOpened;
 
-    // The friends' IDs that the login brings.
     public static List<string> AppFriendIds = new List<string>();
 
     public GameObject invitePopup;

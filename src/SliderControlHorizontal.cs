@@ -39,7 +39,6 @@ public class SliderControlHorizontal : MonoBehaviour
         entries.Clear();
     }
 
-    // Hides the loading text that parseScoreLoaderScript.showLoadFrnds shows.
     public void hideFrndsLoadingTxt()
     {
         if (Application.loadedLevelName == "LevelSelection")

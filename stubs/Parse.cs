@@ -17,18 +17,13 @@ public class ParseObject
 
 public class ParseUser : ParseObject
 {
-    // The backend's user table.
     public static readonly List<ParseUser> Table = new List<ParseUser>();
 
     public static ParseQuery<ParseUser> Query => new ParseQuery<ParseUser>(Table);
 }
 
-public class ParseQuery<T> where T : ParseObject
+public class ParseQuery<T>(IEnumerable<T> rows) where T : ParseObject
 {
-    private readonly IEnumerable<T> rows;
-
-    internal ParseQuery(IEnumerable<T> rows) => this.rows = rows;
-
     public ParseQuery<T> WhereContainedIn<TIn>(string key, IEnumerable<TIn> values) =>
         new ParseQuery<T>(rows.Where(r => r.ContainsKey(key) && values.Contains(r.Get<TIn>(key))));
 
