@@ -184,7 +184,9 @@ public class parseScoreLoaderScript : MonoBehaviour
 			(
 				t =>
 				{
-					results = t.Result;	
+					if (t.IsFaulted)
+						Debug.Log(t.Exception);
+					results = t.IsFaulted ? new ParseUser[0] : t.Result;
 					// The count becomes the slider's button count.
 					noOfItems = 0;
                 foreach (ParseUser result in results)

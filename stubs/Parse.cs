@@ -19,6 +19,9 @@ public class ParseUser : ParseObject
 {
     public static readonly List<ParseUser> Table = new List<ParseUser>();
 
+    // Host: while true, every query fails.
+    public static bool Offline;
+
     public static ParseQuery<ParseUser> Query => new ParseQuery<ParseUser>(Table);
 }
 
@@ -34,5 +37,5 @@ public class ParseQuery<T>(IEnumerable<T> rows) where T : ParseObject
     public ParseQuery<T> Limit(int count) => new ParseQuery<T>(rows.Take(count));
 
     // The backend answers later, off the caller's thread.
-    public Task<IEnumerable<T>> FindAsync() => Task.Run(() => (IEnumerable<T>)rows.ToList());
+    public Task<IEnumerable<T>> FindAsync() => Task.Run(() => ParseUser.Offline ? throw new System.IO.IOException() : (IEnumerable<T>)rows.ToList());
 }

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Parse;
 using Xunit;
 
 public class ParseScoreTests
@@ -41,8 +42,12 @@ public class ParseScoreTests
 
         FB.IsLoggedIn = false;
         parseScoreLoaderScript.obj.getAllScoresFromParse(3);
-        await Scene.Frames(10);
         Assert.Empty(Scene.Board());
+
+        FB.IsLoggedIn = ParseUser.Offline = true;
+        parseScoreLoaderScript.obj.getAllScoresFromParse(3);
+        await Scene.Frames(10);
+        ParseUser.Offline = false;
         Assert.False(PopUpNavigator.obj.loadingFrndsTxt.activeSelf);
     }
 }
