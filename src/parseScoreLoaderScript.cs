@@ -97,7 +97,10 @@ public class parseScoreLoaderScript : MonoBehaviour
 
             query.FindAsync().ContinueWith(t =>
             {
-                addingAppPlayers(t.Result);
+                if (t.IsFaulted)
+                    Debug.Log(t.Exception);
+                else
+                    addingAppPlayers(t.Result);
                 
             }
             );
@@ -107,7 +110,7 @@ public class parseScoreLoaderScript : MonoBehaviour
     {
         // The list is rebuilt from scratch on every query, so repeated calls don't pile up
         // duplicates.
-        currentPlayingFriends = new List<AppFriends>();
+        List<AppFriends> playingFriends = new List<AppFriends>();
 
         foreach (ParseUser frnd in friends)
         {
@@ -124,7 +127,7 @@ public class parseScoreLoaderScript : MonoBehaviour
                 result = new AppFriends();
                 result.CurrentLevel = level;
                 result.FBUserID = ID;
-                currentPlayingFriends.Add(result);
+                playingFriends.Add(result);
             }
         }
 
@@ -133,7 +136,8 @@ public class parseScoreLoaderScript : MonoBehaviour
         AppFriends finalfriends = new AppFriends();
         finalfriends.CurrentLevel = CurLevel;
         finalfriends.FBUserID = FB.UserId;
-        currentPlayingFriends.Add(finalfriends);
+        playingFriends.Add(finalfriends);
+        currentPlayingFriends = playingFriends;
     }
 
     private void enableLoadingFrndsTxt()
