@@ -114,8 +114,6 @@ public class parseScoreLoaderScript : MonoBehaviour
 
         foreach (ParseUser frnd in friends)
         {
-            AppFriends result = null;
-
             int level = frnd.Get<int>(StoreManager.levelsUnlockedStr);
 
             string ID = frnd.Get<string>("FBUserID");
@@ -124,17 +122,15 @@ public class parseScoreLoaderScript : MonoBehaviour
             // added once at the end with PlayerCurrentLevel, not the stored value.
             if (PlayerCurrentLevel != level && ID != FB.UserId)
             {
-                result = new AppFriends();
+                AppFriends result = new AppFriends();
                 result.CurrentLevel = level;
                 result.FBUserID = ID;
                 playingFriends.Add(result);
             }
         }
 
-        int CurLevel = PlayerCurrentLevel;
-
         AppFriends finalfriends = new AppFriends();
-        finalfriends.CurrentLevel = CurLevel;
+        finalfriends.CurrentLevel = PlayerCurrentLevel;
         finalfriends.FBUserID = FB.UserId;
         playingFriends.Add(finalfriends);
         currentPlayingFriends = playingFriends;
