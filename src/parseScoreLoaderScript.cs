@@ -129,10 +129,10 @@ public class parseScoreLoaderScript : MonoBehaviour
             }
         }
 
-        AppFriends finalfriends = new AppFriends();
-        finalfriends.CurrentLevel = PlayerCurrentLevel;
-        finalfriends.FBUserID = FB.UserId;
-        playingFriends.Add(finalfriends);
+        AppFriends player = new AppFriends();
+        player.CurrentLevel = PlayerCurrentLevel;
+        player.FBUserID = FB.UserId;
+        playingFriends.Add(player);
         currentPlayingFriends = playingFriends;
     }
 
