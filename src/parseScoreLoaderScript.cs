@@ -191,21 +191,9 @@ public class parseScoreLoaderScript : MonoBehaviour
 					noOfItems = 0;
                 foreach (ParseUser result in results)
                 {
-                    int score = result.Get<int>("level" + missionNo);
-                    string name;
-                    if (result.ContainsKey("myname"))
-                    {
-                        name = result.Get<string>("myname");
-
-                    }
-
-                    else
+                    if (!result.ContainsKey("myname"))
                         Debug.Log("result doesNot contain my name");
 
-                    if (FB.IsLoggedIn)
-                    {
-                        string FBUserID = result.Get<string>("FBUserID");
-                    }
                     noOfItems++;
 					}
 					visibleList = true;
