@@ -1,5 +1,6 @@
 // Unity's part, for the example and the tests: the level's objects, the players, the login, frames.
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using Parse;
 using UnityEngine;
@@ -58,13 +59,13 @@ public static class Scene
         ParseUser.Table.Add(user);
     }
 
-    // The backend answers off this thread, so each frame waits a little for it.
+    // The backend answers off this thread, so each frame waits until its answers are taken in.
     public static async Task Frames(int count)
     {
         for (int i = 0; i < count; i++)
         {
             Application.RunFrame(0.125f);
-            await Task.Delay(20);
+            do await Task.Delay(20); while (ThreadPool.PendingWorkItemCount > 0);
         }
     }
 

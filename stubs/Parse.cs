@@ -36,6 +36,8 @@ public class ParseQuery<T>(IEnumerable<T> rows) where T : ParseObject
 
     public ParseQuery<T> Limit(int count) => new ParseQuery<T>(rows.Take(count));
 
-    // The backend answers later, off the caller's thread.
-    public Task<IEnumerable<T>> FindAsync() => Task.Run(() => ParseUser.Offline ? throw new System.IO.IOException() : (IEnumerable<T>)rows.ToList());
+    // The backend's answer reaches the caller's continuation later, off the caller's thread.
+    public Task<IEnumerable<T>> FindAsync() => ParseUser.Offline
+        ? Task.FromException<IEnumerable<T>>(new System.IO.IOException())
+        : Task.FromResult((IEnumerable<T>)rows.ToList());
 }
